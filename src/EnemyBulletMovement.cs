@@ -1,0 +1,17 @@
+using UnityEngine;
+/// <summary>
+/// Moves an enemy bullet straight down at its own speed times the global speed factor.
+/// </summary>
+public class EnemyBulletMovement : MonoBehaviour {
+ private Rigidbody2D rg2b;
+ public float speed;
+ void Start()
+ {
+  rg2b = GetComponent<Rigidbody2D>();
+ }
+ void Update()
+ {
+  // Velocity is reset every frame, so changes to universalSpeed take effect at once.
+  rg2b.velocity = (Vector2)(Vector3.down * speed*DataManager.instance.universalSpeed);
+ }
+}
