@@ -37,8 +37,8 @@ public class GameRanking : MonoBehaviour
                 rank = rank + 20f;
             }
 
-            // Both wave counts go into an integer division before the 1f multiply, so 3 clears
-            // over 2 missed gives 1, not 1.5.
+            // Both wave counts are floats, so the ratio keeps its fraction: 3 clears over 2 missed
+            // gives 1.5.
             Debug.Log(1f * (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed));
             // No missed waves counts as the best ratio, which avoids dividing by zero.
             if (DataManager.instance.gameWaveMissed != 0)

@@ -126,8 +126,6 @@ public class StartUpScript : MonoBehaviour
         }
         else
         {
-            // The first-launch seed is 10, but ResetPlayerPrefs sets 50 in memory, so a reset game
-            // sees 50 until the next launch reseeds 10.
             PlayerPrefs.SetInt("Upgrade5Price", 10);
             DataManager.instance.upgrade5Price = 10;
         }

@@ -153,7 +153,7 @@ public class UpgradeScript : MonoBehaviour
         DataManager.instance.upgrade2Price = 10;
         DataManager.instance.upgrade3Price = 500;
         DataManager.instance.upgrade4Price = 250;
-        DataManager.instance.upgrade5Price = 50;
+        DataManager.instance.upgrade5Price = 10;
         DataManager.instance.upgrade6Price = 750;
         DataManager.instance.numberOfGamesPlayed = 0;
 
