@@ -219,6 +219,19 @@ public class JobTests
     }
 
     [Fact]
+    public void TheCameraShakesDuringBoss1sEntranceAndSettlesAfter()
+    {
+        Still();
+        var rest = Camera.main.transform.position;
+        Spawn(Spawner.boss1, 0, 6);
+        Frames(90);
+        Assert.True(Data.cameraShake);
+        Assert.NotEqual((rest.x, rest.y), (Camera.main.transform.position.x, Camera.main.transform.position.y));
+        Frames(120);
+        Assert.Equal((rest.x, rest.y), (Camera.main.transform.position.x, Camera.main.transform.position.y));
+    }
+
+    [Fact]
     public void EachPowerUpTakesEffectAndATimedOneShowsItsTimerUntilItEnds()
     {
         Still();
