@@ -137,7 +137,7 @@ namespace UnityEngine
                 {
                     foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (field.IsNotSerialized) continue;
+                        if (field.IsDefined(typeof(NonSerializedAttribute))) continue;
                         var value = field.GetValue(pair.Key);
                         if (value is Object inside && map.TryGetValue(inside, out var copied)) value = copied;
                         field.SetValue(pair.Value, value);
