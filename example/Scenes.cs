@@ -93,30 +93,12 @@ public static class Scenes
         var shop = scripts.AddComponent<UpgradeScript>();
         var text = scripts.AddComponent<UpgradeText>();
         var slider = scripts.AddComponent<UpgradeSlider>();
-        text.upgradeText1 = Label("PinkDamageLevel", upgradeUI);
-        text.upgradePrice1 = Label("PinkDamagePrice", upgradeUI);
-        slider.pinkSlider = Bar("PinkDamageBar", upgradeUI);
-        Button("BuyPinkDamage", upgradeUI, shop.DamageUpgrade1);
-        text.upgradeText2 = Label("BlueDamageLevel", upgradeUI);
-        text.upgradePrice2 = Label("BlueDamagePrice", upgradeUI);
-        slider.blueSlider = Bar("BlueDamageBar", upgradeUI);
-        Button("BuyBlueDamage", upgradeUI, shop.Upgrade2);
-        text.upgradeText3 = Label("MiniShipLevel", upgradeUI);
-        text.upgradePrice3 = Label("MiniShipPrice", upgradeUI);
-        slider.miniShipSlider = Bar("MiniShipBar", upgradeUI);
-        Button("BuyMiniShip", upgradeUI, shop.Upgrade3);
-        text.upgradeText4 = Label("HpLevel", upgradeUI);
-        text.upgradePrice4 = Label("HpPrice", upgradeUI);
-        slider.hpSLider = Bar("HpBar", upgradeUI);
-        Button("BuyHp", upgradeUI, shop.Upgrade4);
-        text.upgradeText5 = Label("CoinDropLevel", upgradeUI);
-        text.upgradePrice5 = Label("CoinDropPrice", upgradeUI);
-        slider.coinDropSlider = Bar("CoinDropBar", upgradeUI);
-        Button("BuyCoinDrop", upgradeUI, shop.Upgrade5);
-        text.upgradeText6 = Label("BulletLevel", upgradeUI);
-        text.upgradePrice6 = Label("BulletPrice", upgradeUI);
-        slider.bulletSlider = Bar("BulletBar", upgradeUI);
-        Button("BuyBullet", upgradeUI, shop.Upgrade6);
+        ShopRow(upgradeUI, "PinkDamage", shop.DamageUpgrade1, out text.upgradeText1, out text.upgradePrice1, out slider.pinkSlider);
+        ShopRow(upgradeUI, "BlueDamage", shop.Upgrade2, out text.upgradeText2, out text.upgradePrice2, out slider.blueSlider);
+        ShopRow(upgradeUI, "MiniShip", shop.Upgrade3, out text.upgradeText3, out text.upgradePrice3, out slider.miniShipSlider);
+        ShopRow(upgradeUI, "Hp", shop.Upgrade4, out text.upgradeText4, out text.upgradePrice4, out slider.hpSLider);
+        ShopRow(upgradeUI, "CoinDrop", shop.Upgrade5, out text.upgradeText5, out text.upgradePrice5, out slider.coinDropSlider);
+        ShopRow(upgradeUI, "Bullet", shop.Upgrade6, out text.upgradeText6, out text.upgradePrice6, out slider.bulletSlider);
         text.currentCoins = Label("Coins", upgradeUI);
         Button("Reset", upgradeUI, shop.ResetPlayerPrefs);
         Button("Back", upgradeUI, menu.LoadMainUI);
@@ -136,6 +118,15 @@ public static class Scenes
 
         scripts.AddComponent<InitializingAds>();
         scripts.AddComponent<BannerAd>();
+    }
+
+    /// <summary>One upgrade in the shop: its level, price, bar and buy button.</summary>
+    static void ShopRow(GameObject panel, string name, UnityAction buy, out Text level, out Text price, out Slider bar)
+    {
+        level = Label(name + "Level", panel);
+        price = Label(name + "Price", panel);
+        bar = Bar(name + "Bar", panel);
+        Button("Buy" + name, panel, buy);
     }
 
     static void MainGameScene()

@@ -52,7 +52,7 @@ public class JobTests
         Assert.Equal((90, 2f, 160), (Data.coins, Data.playerPinkDamage, Data.upgrade1Price));
         Assert.Equal((90, 2f, 160), (PlayerPrefs.GetInt("Coins"), PlayerPrefs.GetFloat("PlayerWeapon1Damage"), PlayerPrefs.GetInt("Upgrade1Price")));
         Assert.Equal(("Pink Damage \nLVL: 2", "160 c", "90 c"), (Text("PinkDamageLevel"), Text("PinkDamagePrice"), Text("Coins")));
-        Assert.Equal(2f, GameObject.Find("PinkDamageBar").GetComponent<UnityEngine.UI.Slider>().value);
+        Assert.Equal(2f, Find("PinkDamageBar").GetComponent<UnityEngine.UI.Slider>().value);
 
         Host.Tap("Reset");
         Assert.Equal((0, 1f, 10), (Data.coins, Data.playerPinkDamage, Data.upgrade1Price));

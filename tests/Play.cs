@@ -30,7 +30,7 @@ static class Play
         Ship = GameObject.FindWithTag("Player");
     }
 
-    public static SpawnManager Spawner => GameObject.Find("SpawnManager").GetComponent<SpawnManager>();
+    public static SpawnManager Spawner => Find("SpawnManager").GetComponent<SpawnManager>();
 
     /// <summary>A game with no waves coming, nothing moving and the ship not firing.</summary>
     public static void Still(int seed = 1)
@@ -55,11 +55,13 @@ static class Play
         Engine.Frame();
     }
 
+    public static GameObject Find(string name) => Engine.ActiveObjects().FirstOrDefault(g => g.name == name);
+
     public static int Count(string name) => Engine.ActiveObjects().Count(g => g.name == name);
 
-    public static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
+    public static string Text(string name) => Find(name).GetComponent<Text>().text;
 
-    public static bool Shown(string name) => GameObject.Find(name) != null;
+    public static bool Shown(string name) => Find(name) != null;
 
     public static float Bar(GameObject owner) => owner.GetComponent<HealthBarFollowScript>().HPSlider.GetComponent<Slider>().value;
 

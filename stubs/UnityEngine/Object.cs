@@ -76,8 +76,6 @@ namespace UnityEngine
         public static GameObject FindWithTag(string tag) => Engine.ActiveObjects().FirstOrDefault(g => g.tag == tag);
 
         public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-
-        public static GameObject Find(string name) => Engine.ActiveObjects().FirstOrDefault(g => g.name == name);
     }
 
     public class Component : Object
