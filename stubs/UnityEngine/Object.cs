@@ -10,9 +10,9 @@ namespace UnityEngine
     public class Object
     {
         static int nextId;
-        [NonSerialized] internal readonly int id = ++nextId;
-        [NonSerialized] internal bool destroyed;
-        [NonSerialized] public string name;
+        internal readonly int id = ++nextId;
+        internal bool destroyed;
+        public string name;
 
         // Unity's rule: a destroyed object compares equal to null.
         public static bool operator ==(Object a, Object b)
@@ -35,9 +35,9 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         public string tag = "Untagged";
-        [NonSerialized] internal bool active = true;
-        [NonSerialized] internal readonly List<Component> components = new List<Component>();
-        [NonSerialized] readonly Transform transformComponent;
+        internal bool active = true;
+        internal readonly List<Component> components = new List<Component>();
+        readonly Transform transformComponent;
 
         public GameObject(string name)
         {
@@ -93,6 +93,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
+        // Engine bookkeeping, which Instantiate does not copy.
         [NonSerialized] internal bool awoken;
         [NonSerialized] internal bool started;
 
@@ -102,10 +103,10 @@ namespace UnityEngine
     /// <summary>Position in the world; a child keeps its offset from its parent.</summary>
     public sealed class Transform : Component
     {
-        [NonSerialized] Transform parentTransform;
-        [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
-        [NonSerialized] public Vector3 localPosition;
-        [NonSerialized] public Quaternion rotation = Quaternion.identity;
+        Transform parentTransform;
+        internal readonly List<Transform> children = new List<Transform>();
+        public Vector3 localPosition;
+        public Quaternion rotation = Quaternion.identity;
 
         public int childCount => children.Count;
 
