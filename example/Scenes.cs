@@ -132,10 +132,9 @@ public static class Scenes
     static void MainGameScene()
     {
         var prefabs = Panel("Prefabs", null, false);
-        var coin = Coin(prefabs, "Coin");
         var drops = new Drops
         {
-            coin = coin,
+            coin = Coin(prefabs),
             rainbowCoin = PowerUp<rainbowPowerUpScript>(prefabs, "RainbowCoin"),
             hp = PowerUp<HPPowerUP>(prefabs, "HpPowerUp"),
             shield = PowerUp<shieldPowerUp>(prefabs, "ShieldPowerUp"),
@@ -144,9 +143,9 @@ public static class Scenes
             damage = PowerUp<DamagePowerUp>(prefabs, "DamagePowerUp"),
             pinkExplosion = Explosion(prefabs, "PinkExplosion"),
             blueExplosion = Explosion(prefabs, "BlueExplosion"),
+            pinkBossExplosion = Explosion(prefabs, "PinkBossExplosion"),
+            blueBossExplosion = Explosion(prefabs, "BlueBossExplosion"),
         };
-        var pinkBossExplosion = Explosion(prefabs, "PinkBossExplosion");
-        var blueBossExplosion = Explosion(prefabs, "BlueBossExplosion");
         var circleShot = CircleShot(prefabs);
         var pinkBurst = Burst(prefabs, "PinkBurst");
         var blueBurst = Burst(prefabs, "BlueBurst");
@@ -247,10 +246,10 @@ public static class Scenes
         var homingBullet = Moving(Body("HomingBullet", prefabs, 0, 0, 0.2f, 0.2f));
         homingBullet.AddComponent<Boss2BulletMovement>();
         homingBullet.AddComponent<EnemyBulletDestroyScript>();
-        spawnManager.boss1 = Boss1(prefabs, false, coin, bossBullet, bossCentreShot, drops, pinkBossExplosion, blueBossExplosion);
-        spawnManager.boss1Blue = Boss1(prefabs, true, coin, bossBullet, bossCentreShot, drops, pinkBossExplosion, blueBossExplosion);
-        spawnManager.boss2 = Boss2(prefabs, true, coin, homingBullet, drops, pinkBossExplosion, blueBossExplosion);
-        spawnManager.boss2Pink = Boss2(prefabs, false, coin, homingBullet, drops, pinkBossExplosion, blueBossExplosion);
+        spawnManager.boss1 = Boss1(prefabs, false, bossBullet, bossCentreShot, drops);
+        spawnManager.boss1Blue = Boss1(prefabs, true, bossBullet, bossCentreShot, drops);
+        spawnManager.boss2 = Boss2(prefabs, true, homingBullet, drops);
+        spawnManager.boss2Pink = Boss2(prefabs, false, homingBullet, drops);
 
         var canvas = Make("Canvas");
         var manager = Make("GameManager");
@@ -290,12 +289,12 @@ public static class Scenes
 
     class Drops
     {
-        public GameObject coin, rainbowCoin, hp, shield, timeSlow, magnet, damage, pinkExplosion, blueExplosion;
+        public GameObject coin, rainbowCoin, hp, shield, timeSlow, magnet, damage, pinkExplosion, blueExplosion, pinkBossExplosion, blueBossExplosion;
     }
 
-    static GameObject Coin(GameObject prefabs, string name)
+    static GameObject Coin(GameObject prefabs)
     {
-        var coin = Moving(Body(name, prefabs, 0, 0, 0.4f, 0.4f, "Coin"));
+        var coin = Moving(Body("Coin", prefabs, 0, 0, 0.4f, 0.4f, "Coin"));
         coin.AddComponent<EnemyMovementScript>();
         coin.AddComponent<CoinScript>();
         return coin;
@@ -412,7 +411,7 @@ public static class Scenes
         return wave;
     }
 
-    static GameObject Boss1(GameObject prefabs, bool isBlue, GameObject coin, GameObject bullet, GameObject centreShot, Drops drops, GameObject pinkBossExplosion, GameObject blueBossExplosion)
+    static GameObject Boss1(GameObject prefabs, bool isBlue, GameObject bullet, GameObject centreShot, Drops drops)
     {
         var boss = Moving(Make(isBlue ? "BlueBoss1" : "PinkBoss1", prefabs, 0, 0, "Enemy"));
         boss.AddComponent<SpriteRenderer>().sprite = new Sprite(boss.name);
@@ -442,14 +441,14 @@ public static class Scenes
         shooting.bulletPosRight = shooting.rightGun.transform;
         shooting.bulletPosMiddleBoss = Make("BossMuzzle", boss, 0, -0.7f).transform;
         destroy.isBlue = isBlue;
-        destroy.coin = coin;
-        destroy.pinkBossExplosion = pinkBossExplosion;
-        destroy.blueBossExplosion = blueBossExplosion;
+        destroy.coin = drops.coin;
+        destroy.pinkBossExplosion = drops.pinkBossExplosion;
+        destroy.blueBossExplosion = drops.blueBossExplosion;
         destroy.HPSlider = HealthBar(boss);
         return boss;
     }
 
-    static GameObject Boss2(GameObject prefabs, bool isBlue, GameObject coin, GameObject bullet, Drops drops, GameObject pinkBossExplosion, GameObject blueBossExplosion)
+    static GameObject Boss2(GameObject prefabs, bool isBlue, GameObject bullet, Drops drops)
     {
         var boss = Moving(Make(isBlue ? "BlueBoss2" : "PinkBoss2", prefabs, 0, 0, "Enemy"));
         boss.AddComponent<SpriteRenderer>().sprite = new Sprite(boss.name);
@@ -471,9 +470,9 @@ public static class Scenes
         destroy.part2 = Part(0f, -1f, out destroy.part2Dead);
         destroy.part3 = Part(1f, -0.5f, out destroy.part3Dead);
         destroy.isBlue = isBlue;
-        destroy.coin = coin;
-        destroy.pinkBossExplosion = pinkBossExplosion;
-        destroy.blueBossExplosion = blueBossExplosion;
+        destroy.coin = drops.coin;
+        destroy.pinkBossExplosion = drops.pinkBossExplosion;
+        destroy.blueBossExplosion = drops.blueBossExplosion;
         destroy.hpSlider = HealthBar(boss);
         var shooting = boss.AddComponent<Boss1ShootingScript>();
         shooting.bulletB = shooting.bulletP = bullet;

@@ -94,9 +94,10 @@ namespace UnityEngine
             foreach (var child in g.transform.children.ToList()) Awake(child.gameObject);
         }
 
+        /// <summary>The game only destroys whole objects; they go at the end of the frame.</summary>
         internal static void Destroy(Object obj)
         {
-            var g = (obj as GameObject) ?? ((Component)obj).gameObject;
+            var g = (GameObject)obj;
             if (!toDestroy.Contains(g)) toDestroy.Add(g);
         }
 

@@ -26,7 +26,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Engine.Destroy(obj);
 
-        public static void DontDestroyOnLoad(Object target) => Engine.Keep((target as GameObject) ?? ((Component)target).gameObject);
+        public static void DontDestroyOnLoad(Object target) => Engine.Keep((GameObject)target);
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
             => Engine.Instantiate(original, position, rotation);

@@ -18,8 +18,10 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying;
-        public void Play() => isPlaying = true;
+        /// <summary>Nothing is drawn, so a burst has nothing to play.</summary>
+        public void Play()
+        {
+        }
     }
 
     /// <summary>A plain orthographic view of a portrait phone screen, origin at the bottom left.</summary>
