@@ -33,13 +33,18 @@ public static class Host
         }
     }
 
-    /// <summary>Clicks the visible button of that name, then runs the frame; false if none is visible.</summary>
+    /// <summary>
+    /// Clicks the visible button of that name, then runs the frame, and a scene it loads runs its
+    /// first frame too before it is seen, as in Unity; false if none is visible.
+    /// </summary>
     public static bool Tap(string name)
     {
         var button = UI().FirstOrDefault(g => g.name == name)?.GetComponent<Button>();
         if (button == null) return false;
+        var canvas = UI().First();
         button.onClick.Invoke();
         Engine.Frame();
+        if (UI().First() != canvas) Engine.Frame();
         return true;
     }
 

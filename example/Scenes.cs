@@ -474,7 +474,8 @@ public static class Scenes
         destroy.pinkBossExplosion = drops.pinkBossExplosion;
         destroy.blueBossExplosion = drops.blueBossExplosion;
         destroy.hpSlider = HealthBar(boss);
-        var shooting = boss.AddComponent<Boss1ShootingScript>();
+        // On a wreck, which Boss2Destroy hides when the boss dies, so a dead Boss2 stops firing.
+        var shooting = destroy.part2Dead.AddComponent<Boss1ShootingScript>();
         shooting.bulletB = shooting.bulletP = bullet;
         shooting.rightGun = destroy.part1;
         shooting.leftGun = destroy.part2;

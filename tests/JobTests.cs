@@ -184,7 +184,7 @@ public class JobTests
     }
 
     [Fact]
-    public void WaveFifteenBringsABossWhoseGunsShieldItAndBoss2DiesWithItsParts()
+    public void WaveFifteenBringsABossWhoseGunsShieldItAndBoss2DiesWithItsPartsAndStopsFiring()
     {
         Still(4);
         Spawner.enabled = true;
@@ -216,6 +216,7 @@ public class JobTests
         Assert.Equal(1, Count("BlueBossExplosion"));
         Frames(250);
         Assert.True(boss2 == null);
+        Assert.Equal(0, Count("HomingBullet"));
     }
 
     [Fact]

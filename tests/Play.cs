@@ -26,7 +26,6 @@ static class Play
     {
         Menu(seed);
         Host.Tap("Play");
-        Engine.Frame();
         Ship = GameObject.FindWithTag("Player");
     }
 

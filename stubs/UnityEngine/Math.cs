@@ -47,6 +47,14 @@ namespace UnityEngine
         public static Quaternion identity => new Quaternion();
         public static Quaternion Euler(float x, float y, float z) => new Quaternion { z = z };
         public Vector3 eulerAngles => new Vector3(0, 0, z);
+        public static Quaternion Inverse(Quaternion q) => new Quaternion { z = -q.z };
+
+        /// <summary>Turns v anticlockwise by the angle about z.</summary>
+        public static Vector3 operator *(Quaternion q, Vector3 v)
+        {
+            double a = q.z * Math.PI / 180;
+            return new Vector3((float)(v.x * Math.Cos(a) - v.y * Math.Sin(a)), (float)(v.x * Math.Sin(a) + v.y * Math.Cos(a)), v.z);
+        }
     }
 
     public struct Color

@@ -127,8 +127,8 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get => parentTransform is null ? localPosition : parentTransform.position + localPosition;
-            set => localPosition = parentTransform is null ? value : value - parentTransform.position;
+            get => parentTransform is null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition;
+            set => localPosition = parentTransform is null ? value : Quaternion.Inverse(parentTransform.rotation) * (value - parentTransform.position);
         }
     }
 }
