@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Advertisements;
 
@@ -9,8 +10,9 @@ public class AdButtonManager : MonoBehaviour
     void Update()
     {
         // The button shows only once the stored "AdTime" lies in the past; a missing key gives an
-        // empty string, which this conversion does not turn into a date.
-        if(System.Convert.ToDateTime(PlayerPrefs.GetString("AdTime")).CompareTo(System.DateTime.Now) < 0)
+        // empty string, which this conversion does not turn into a date. It is written and read in
+        // the invariant culture, so a change of device language or region still reads it.
+        if(System.Convert.ToDateTime(PlayerPrefs.GetString("AdTime"), CultureInfo.InvariantCulture).CompareTo(System.DateTime.Now) < 0)
         {
             button.SetActive(true);
         }

@@ -10,9 +10,8 @@ public class BannerAd : MonoBehaviour
     }
     IEnumerator ShowBannerWhenReady()
     {
-        // Polls "banner" twice a second, but shows bannerPlacement; the two must name the same
-        // placement.
-        while(!Advertisement.IsReady("banner"))
+        // Polls bannerPlacement twice a second and shows it once ready.
+        while(!Advertisement.IsReady(bannerPlacement))
         {
             yield return new WaitForSeconds(0.5f);
         }

@@ -37,6 +37,10 @@ public class Boss2PartDestroy : MonoBehaviour {
             }
         }
 
+        // A destroyed part stays until the end of the frame; a second shot in the same step must
+        // not destroy it again.
+        if(enemyHP <= 0) return;
+
         // Rainbow shots deal the average of pink and blue damage and hit either colour; a lethal
         // hit clamps enemyHP to 0, which Boss2Destroy relies on.
         if(col.gameObject.tag == "PlayerProjectileRainbow") {

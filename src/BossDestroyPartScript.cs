@@ -42,6 +42,10 @@ public class BossDestroyPartScript : MonoBehaviour {
             }
         }
 
+        // A destroyed part stays until the end of the frame; a second shot in the same step must
+        // not destroy it again.
+        if(enemyHP <= 0) return;
+
         // Rainbow shots deal the average of pink and blue damage, e.g. pink 10 and blue 20 give
         // 15, and hit parts of either colour.
         if(col.gameObject.tag == "PlayerProjectileRainbow") {

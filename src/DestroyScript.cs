@@ -77,6 +77,9 @@ public class DestroyScript : MonoBehaviour
         }
 
        
+        // A killed enemy stays until the end of the frame; a second shot in the same step must not
+        // kill it again.
+        if (enemyHP <= 0) return;
 
          // Rainbow shots hurt both colours and deal the average of the two colour damages, e.g.
          // pink 2 and blue 1 give 1.5 per hit.

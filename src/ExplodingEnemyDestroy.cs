@@ -46,6 +46,9 @@ public class ExplodingEnemyDestroy : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D col)
     {
+        // A killed enemy stays until the end of the frame; a second shot in the same step must not
+        // kill it again, though contact still hurts the player.
+        if (enemyHP <= 0 && col.gameObject.tag != "Player") return;
         // Contact costs one HP unless shielded; the enemy itself survives the collision.
         if (col.gameObject.tag == "Player" && !DataManager.instance.shielded)
         {

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Advertisements;
 
@@ -9,7 +10,7 @@ public class RwardedAD : MonoBehaviour
     {
         // Same cooldown rule as AdButtonManager, checked again here so a call without the button
         // still respects the two-hour wait.
-        if (System.Convert.ToDateTime(PlayerPrefs.GetString("AdTime")).CompareTo(System.DateTime.Now) < 0)
+        if (System.Convert.ToDateTime(PlayerPrefs.GetString("AdTime"), CultureInfo.InvariantCulture).CompareTo(System.DateTime.Now) < 0)
         {
             if (Advertisement.IsReady("rewardedVideo"))
             {
@@ -28,7 +29,7 @@ public class RwardedAD : MonoBehaviour
                 // Only a finished video pays: 400 coins, then a new cooldown of now plus two
                 // hours.
                 DataManager.instance.coins = DataManager.instance.coins + 400;
-                PlayerPrefs.SetString("AdTime", System.DateTime.Now.AddHours(2).ToString());
+                PlayerPrefs.SetString("AdTime", System.DateTime.Now.AddHours(2).ToString(CultureInfo.InvariantCulture));
 
                 // Coins are written to PlayerPrefs and saved right away so the reward survives a
                 // crash or quit.

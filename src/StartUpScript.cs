@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -9,11 +10,11 @@ public class StartUpScript : MonoBehaviour
 {
     private void Awake()
     {
-        // Stored as the local-time string of first launch; ResetPlayerPrefs rewrites it the same
-        // way after wiping everything.
+        // Stored as the local-time string of first launch, in the invariant culture that
+        // AdButtonManager reads; ResetPlayerPrefs rewrites it the same way after wiping everything.
         if (!PlayerPrefs.HasKey("AdTime"))
         {
-            PlayerPrefs.SetString("AdTime", DateTime.Now.ToString());
+            PlayerPrefs.SetString("AdTime", DateTime.Now.ToString(CultureInfo.InvariantCulture));
             Debug.Log(PlayerPrefs.GetString("AdTime"));
         }
         if (!PlayerPrefs.HasKey("HighScore"))

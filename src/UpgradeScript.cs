@@ -138,7 +138,7 @@ public class UpgradeScript : MonoBehaviour
     public void ResetPlayerPrefs()
     {
         PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetString("AdTime", System.DateTime.Now.ToString());
+        PlayerPrefs.SetString("AdTime", System.DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));
         PlayerPrefs.Save();
         // In-memory values are reset by hand since DeleteAll does not touch DataManager; until
         // relaunch they are not written back to PlayerPrefs.

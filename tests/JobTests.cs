@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -17,7 +18,7 @@ public class JobTests
         Host.Launch(file);
         Assert.Equal((0, 1f, 1f, 1, 0, 0, 1f), (Data.coins, Data.playerPinkDamage, Data.playerBlueDamage, Data.playerHp, Data.numberOfMiniShips, Data.numberOfBullets, Data.coinDrop));
         Assert.Equal(new[] { 10, 10, 500, 250, 10, 750 }, new[] { Data.upgrade1Price, Data.upgrade2Price, Data.upgrade3Price, Data.upgrade4Price, Data.upgrade5Price, Data.upgrade6Price });
-        Assert.True(DateTime.Now - Convert.ToDateTime(PlayerPrefs.GetString("AdTime")) < TimeSpan.FromMinutes(1));
+        Assert.True(DateTime.Now - Convert.ToDateTime(PlayerPrefs.GetString("AdTime"), CultureInfo.InvariantCulture) < TimeSpan.FromMinutes(1));
         Assert.True(Shown("TutorialPage1") && !Shown("MainMenu"));
 
         PlayerPrefs.SetInt("Coins", 42);
@@ -63,16 +64,22 @@ public class JobTests
     [Fact]
     public void RewardedAdWaitsForAdTimeThenPaysFourHundredCoins()
     {
+        // The first launch seeds AdTime on a Thai calendar; the player then switches the device to
+        // another language.
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("th-TH");
         Menu();
-        PlayerPrefs.SetString("AdTime", DateTime.Now.AddMinutes(5).ToString());
+        CultureInfo.CurrentCulture = culture;
+        string firstLaunch = PlayerPrefs.GetString("AdTime");
+        PlayerPrefs.SetString("AdTime", DateTime.Now.AddMinutes(5).ToString(CultureInfo.InvariantCulture));
         Engine.Frame();
         Assert.False(Shown("FreeCoins"));
-        PlayerPrefs.SetString("AdTime", DateTime.Now.AddMinutes(-1).ToString());
+        PlayerPrefs.SetString("AdTime", firstLaunch);
         Engine.Frame();
         Assert.True(Host.Tap("FreeCoins"));
         Assert.True(Host.Tap("Watch"));
         Assert.Equal((400, 400), (Data.coins, PlayerPrefs.GetInt("Coins")));
-        var next = Convert.ToDateTime(PlayerPrefs.GetString("AdTime")) - DateTime.Now;
+        var next = Convert.ToDateTime(PlayerPrefs.GetString("AdTime"), CultureInfo.InvariantCulture) - DateTime.Now;
         Assert.InRange(next.TotalMinutes, 118, 120);
         Assert.True(Shown("Reward") && !Shown("RewardedAd"));
     }
