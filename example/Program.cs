@@ -12,6 +12,8 @@ public static class Program
     public static void Main(string[] args)
     {
         Host.Launch(args.Length > 0 ? args[0] : "playerprefs.txt");
+        // Unity writes PlayerPrefs to disk when the application quits.
+        AppDomain.CurrentDomain.ProcessExit += (sender, e) => PlayerPrefs.Save();
         string line;
         while ((line = Console.ReadLine()) != null)
         {
