@@ -23,10 +23,13 @@ public class JobTests
 
         PlayerPrefs.SetInt("Coins", 42);
         PlayerPrefs.SetFloat("PlayerWeapon1Damage", 3f);
+        // An earlier build saved the ad cooldown in a German device's format.
+        PlayerPrefs.SetString("AdTime", "13.12.2026 18:30:37");
         PlayerPrefs.Save();
         Host.Launch(file);
         File.Delete(file);
         Assert.Equal((42, 3f, 750), (Data.coins, Data.playerPinkDamage, Data.upgrade6Price));
+        Assert.True(DateTime.Now - Convert.ToDateTime(PlayerPrefs.GetString("AdTime"), CultureInfo.InvariantCulture) < TimeSpan.FromMinutes(1));
         Assert.True(Shown("MainMenu") && !Shown("TutorialPage1"));
     }
 
