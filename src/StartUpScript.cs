@@ -12,10 +12,9 @@ public class StartUpScript : MonoBehaviour
     {
         // Stored as the local-time string of first launch, in the invariant culture that
         // AdButtonManager reads; ResetPlayerPrefs rewrites it the same way after wiping everything.
-        // A time saved in another culture's format, unreadable or read as more than the two-hour
-        // cooldown ahead, is replaced the same way.
-        if (!PlayerPrefs.HasKey("AdTime")
-            || !DateTime.TryParse(PlayerPrefs.GetString("AdTime"), CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime adTime)
+        // A missing key reads as an empty string; that, or a time saved in another culture's format
+        // that is unreadable or reads as more than the two-hour cooldown ahead, is replaced.
+        if (!DateTime.TryParse(PlayerPrefs.GetString("AdTime"), CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime adTime)
             || adTime > DateTime.Now.AddHours(2))
         {
             PlayerPrefs.SetString("AdTime", DateTime.Now.ToString(CultureInfo.InvariantCulture));
