@@ -1,6 +1,4 @@
 using UnityEngine;
-using TMPro;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 
 public class Boss1DestroyScript : MonoBehaviour

@@ -1,6 +1,4 @@
 using UnityEngine;
-using TMPro;
-using UnityEngine.SocialPlatforms;
 
 public class Boss1ShootingScript : MonoBehaviour
 {

@@ -1,6 +1,4 @@
-using TMPro;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Button handlers for the six shop upgrades; each checks coins, then the cap, then charges, raises

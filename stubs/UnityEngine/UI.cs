@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.UI (Text, Slider, Button), UnityEngine.Events, TextMeshPro's
-// TextMeshProUGUI and the UnityEngine.SocialPlatforms namespace, written for this project. Nothing
-// is drawn: the host reads the texts and values and calls onClick on a tap.
+// TextMeshProUGUI, written for this project. Nothing is drawn: the host reads the texts and values
+// and calls onClick on a tap.
 using System;
 
 namespace UnityEngine.UI
@@ -44,13 +44,5 @@ namespace TMPro
     public class TextMeshProUGUI : UnityEngine.Behaviour
     {
         public string text = "";
-    }
-}
-
-namespace UnityEngine.SocialPlatforms
-{
-    /// <summary>The scripts only name this namespace in using lines.</summary>
-    internal class Placeholder
-    {
     }
 }
