@@ -24,13 +24,13 @@ public class Boss1DestroyScript : MonoBehaviour
 
     void Start()
     {
-        shootingScript = GetComponent("Boss1ShootingScript") as Boss1ShootingScript;
+        shootingScript = GetComponent<Boss1ShootingScript>();
         polColl = GetComponent<PolygonCollider2D>();
 
-        part1Hp = leftGun.GetComponent("BossDestroyPartScript") as BossDestroyPartScript;
-        part2Hp = rightGun.GetComponent("BossDestroyPartScript") as BossDestroyPartScript;
-        part3Hp = leftGunback.GetComponent("BossDestroyPartScript") as BossDestroyPartScript;
-        part4Hp = rightGunBack.GetComponent("BossDestroyPartScript") as BossDestroyPartScript;
+        part1Hp = leftGun.GetComponent<BossDestroyPartScript>();
+        part2Hp = rightGun.GetComponent<BossDestroyPartScript>();
+        part3Hp = leftGunback.GetComponent<BossDestroyPartScript>();
+        part4Hp = rightGunBack.GetComponent<BossDestroyPartScript>();
 
         // Health scales with wave: wave 10 gives 3 * 200 / 5 * 1.2 = 144. The integer part divides
         // before the float factor, so 3 * 155 / 5 truncates to 93 at wave 1.

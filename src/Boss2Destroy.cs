@@ -28,9 +28,9 @@ public class Boss2Destroy : MonoBehaviour {
     void Start() {
         // Part references must be read here because part1..part3 become null once destroyed, but
         // these cached components keep their last enemyHP, which is 0 for a part that died.
-        part1Hp = part1.GetComponent("Boss2PartDestroy") as Boss2PartDestroy;
-        part2Hp = part2.GetComponent("Boss2PartDestroy") as Boss2PartDestroy;
-        part3Hp = part3.GetComponent("Boss2PartDestroy") as Boss2PartDestroy;
+        part1Hp = part1.GetComponent<Boss2PartDestroy>();
+        part2Hp = part2.GetComponent<Boss2PartDestroy>();
+        part3Hp = part3.GetComponent<Boss2PartDestroy>();
         // The slider maximum is fixed at the starting total, so the bar shows the fraction of
         // combined health left.
         hpSlider.maxValue = part1Hp.enemyHP + part2Hp.enemyHP + part3Hp.enemyHP;
