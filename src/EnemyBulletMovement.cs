@@ -12,6 +12,6 @@ public class EnemyBulletMovement : MonoBehaviour {
  void Update()
  {
   // Velocity is reset every frame, so changes to universalSpeed take effect at once.
-  rg2b.velocity = (Vector2)(Vector3.down * speed*DataManager.instance.universalSpeed);
+  rg2b.velocity = Vector3.down * speed*DataManager.instance.universalSpeed;
  }
 }

@@ -14,6 +14,6 @@ public class EnemyMovementScript : MonoBehaviour
  {
   // Uses DataManager.enemySpeed, not this component's speed field, scaled by universalSpeed every
   // frame.
-  rg2b.velocity = (Vector2)(Vector3.down * DataManager.instance.enemySpeed*DataManager.instance.universalSpeed);
+  rg2b.velocity = Vector3.down * DataManager.instance.enemySpeed*DataManager.instance.universalSpeed;
  }
 }

@@ -39,23 +39,23 @@ public class GameRanking : MonoBehaviour
 
             // Both wave counts are floats, so the ratio keeps its fraction: 3 clears over 2 missed
             // gives 1.5.
-            Debug.Log(1f * (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed));
+            Debug.Log(DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed);
             // No missed waves counts as the best ratio, which avoids dividing by zero.
             if (DataManager.instance.gameWaveMissed != 0)
             {
-                if (1f * (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed) >= 1.5f)
+                if (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed >= 1.5f)
                 {
                     rank = rank + 90f;
                     
-                } else if (1f * (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed) >= 1f && 1f * (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed) < 1.5f)
+                } else if (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed >= 1f && DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed < 1.5f)
                 {
                     rank = rank + 70f;
                 }
-                else if (1f * (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed) >= 0.5f && 1f * (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed) < 1f)
+                else if (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed >= 0.5f && DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed < 1f)
                 {
                     rank = rank + 60f;
                 }
-                else if (1f * (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed) >= 0f && 1f * (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed) < 0.5f)
+                else if (DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed >= 0f && DataManager.instance.gameWaveClears / DataManager.instance.gameWaveMissed < 0.5f)
                 {
                     rank = rank + 50f;
                 }

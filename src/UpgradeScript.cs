@@ -20,7 +20,7 @@ public class UpgradeScript : MonoBehaviour
                 // the displayed amount.
                 DataManager.instance.coins = DataManager.instance.coins - DataManager.instance.upgrade1Price;
                 // Flat step of 150: prices go 10, 160, 310, and so on.
-                DataManager.instance.upgrade1Price = (int)((int)DataManager.instance.upgrade1Price +150f);
+                DataManager.instance.upgrade1Price = (int)(DataManager.instance.upgrade1Price +150f);
                 PlayerPrefs.SetInt("Coins", DataManager.instance.coins);
                 PlayerPrefs.SetInt("Upgrade1Price", DataManager.instance.upgrade1Price);
                 PlayerPrefs.SetFloat("PlayerWeapon1Damage", DataManager.instance.playerPinkDamage);
@@ -37,7 +37,7 @@ public class UpgradeScript : MonoBehaviour
             {
                 DataManager.instance.playerBlueDamage++;
                 DataManager.instance.coins = DataManager.instance.coins - DataManager.instance.upgrade2Price;
-                DataManager.instance.upgrade2Price = (int)((int)DataManager.instance.upgrade2Price +150f);
+                DataManager.instance.upgrade2Price = (int)(DataManager.instance.upgrade2Price +150f);
                 PlayerPrefs.SetInt("Coins", DataManager.instance.coins);
                 PlayerPrefs.SetInt("Upgrade2Price", DataManager.instance.upgrade2Price);
                 PlayerPrefs.SetFloat("PlayerWeapon2Damage", DataManager.instance.playerBlueDamage);
@@ -57,7 +57,7 @@ public class UpgradeScript : MonoBehaviour
                 DataManager.instance.numberOfMiniShips++;
                 DataManager.instance.coins = DataManager.instance.coins - DataManager.instance.upgrade3Price;
                 // Steps by 1600 from 500: 500, 2100, 3700, 5300 for the four levels.
-                DataManager.instance.upgrade3Price = (int)((int)DataManager.instance.upgrade3Price + 1600f);
+                DataManager.instance.upgrade3Price = (int)(DataManager.instance.upgrade3Price + 1600f);
                 PlayerPrefs.SetInt("Coins", DataManager.instance.coins);
                 PlayerPrefs.SetInt("Upgrade3Price", DataManager.instance.upgrade3Price);
                 PlayerPrefs.SetInt("MiniShipLvl", DataManager.instance.numberOfMiniShips);
@@ -78,7 +78,7 @@ public class UpgradeScript : MonoBehaviour
                 DataManager.instance.coins = DataManager.instance.coins - DataManager.instance.upgrade4Price;
                 // Steps by 2000 from 250: HP starts at 1 and caps at 4, giving three purchases at
                 // 250, 2250, 4250.
-                DataManager.instance.upgrade4Price = (int)((int)DataManager.instance.upgrade4Price + 2000f);
+                DataManager.instance.upgrade4Price = (int)(DataManager.instance.upgrade4Price + 2000f);
                 PlayerPrefs.SetInt("Coins", DataManager.instance.coins);
                 PlayerPrefs.SetInt("Upgrade4Price", DataManager.instance.upgrade4Price);
                 PlayerPrefs.SetInt("PlayerHP", DataManager.instance.playerHp);
@@ -100,7 +100,7 @@ public class UpgradeScript : MonoBehaviour
                 DataManager.instance.coins = DataManager.instance.coins - DataManager.instance.upgrade5Price;
                 // Step uses the new level, so it grows each purchase: from 10 at level 1, buying
                 // to level 2 makes the price 10 + 150 + 40 = 200.
-                DataManager.instance.upgrade5Price = (int)((int)DataManager.instance.upgrade5Price + (150+DataManager.instance.coinDrop*20));
+                DataManager.instance.upgrade5Price = (int)(DataManager.instance.upgrade5Price + (150+DataManager.instance.coinDrop*20));
                 PlayerPrefs.SetInt("Coins", DataManager.instance.coins);
                 PlayerPrefs.SetInt("Upgrade5Price", DataManager.instance.upgrade5Price);
                 PlayerPrefs.SetFloat("CoinDropLvl", DataManager.instance.coinDrop);
@@ -119,7 +119,7 @@ public class UpgradeScript : MonoBehaviour
                 DataManager.instance.numberOfBullets++;
                 DataManager.instance.coins = DataManager.instance.coins - DataManager.instance.upgrade6Price;
                 // Steps by 1700 from 750: 750, 2450, 4150, 5850.
-                DataManager.instance.upgrade6Price = (int)((int)DataManager.instance.upgrade6Price + 1700f);
+                DataManager.instance.upgrade6Price = (int)(DataManager.instance.upgrade6Price + 1700f);
                 PlayerPrefs.SetInt("Coins", DataManager.instance.coins);
                 PlayerPrefs.SetInt("Upgrade6Price", DataManager.instance.upgrade6Price);
                 PlayerPrefs.SetInt("NumberOfBullets", DataManager.instance.numberOfBullets);
