@@ -35,7 +35,7 @@ public class Boss1ShootingScript : MonoBehaviour
             // down only once via its flag.
             if (rightGun != null)
             {
-                Instantiate(bulletB, bulletPosRight.position, Quaternion.Euler(0, 0, 0));
+                Instantiate(bulletB, bulletPosRight.position, Quaternion.identity);
             }
             else
             {
@@ -47,7 +47,7 @@ public class Boss1ShootingScript : MonoBehaviour
             }
             if (rightGunBack != null)
             {
-                Instantiate(bulletB, bulletPosRightBack.position, Quaternion.Euler(0, 0, 0));
+                Instantiate(bulletB, bulletPosRightBack.position, Quaternion.identity);
             }
             else
             {
@@ -61,7 +61,7 @@ public class Boss1ShootingScript : MonoBehaviour
 
             if (leftGun != null)
             {
-                Instantiate(bulletB, bulletPosLeft.position, Quaternion.Euler(0, 0, 0));
+                Instantiate(bulletB, bulletPosLeft.position, Quaternion.identity);
             }
             else
             {
@@ -73,7 +73,7 @@ public class Boss1ShootingScript : MonoBehaviour
             }
             if (leftGunBack != null)
             {
-                Instantiate(bulletB, bulletPosLeftBack.position, Quaternion.Euler(0, 0, 0));
+                Instantiate(bulletB, bulletPosLeftBack.position, Quaternion.identity);
             }
             else
             {
@@ -89,7 +89,7 @@ public class Boss1ShootingScript : MonoBehaviour
             // Once all guns are gone only the centre shot remains, at a slower 1.5 seconds.
             if (rightGun == null && leftGun == null && rightGunBack == null && leftGunBack == null)
             {
-                Instantiate(bulletP, bulletPosMiddleBoss.position, Quaternion.Euler(0, 0, 0));
+                Instantiate(bulletP, bulletPosMiddleBoss.position, Quaternion.identity);
             }
 
             // Fewer guns mean faster volleys: 1.2, 1, 0.8, 0.6 seconds for four to one guns.

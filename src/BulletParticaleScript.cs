@@ -18,12 +18,12 @@ public class BulletParticaleScript : MonoBehaviour
             {
                 // Instantiate returns the ParticleSystem copy; Play starts it in case it does not
                 // play on awake.
-                GameObject _particle = Instantiate(impactParticleBurstBlue, transform.position, Quaternion.Euler(0, 0, 0)).gameObject;
+                GameObject _particle = Instantiate(impactParticleBurstBlue, transform.position, Quaternion.identity).gameObject;
                 _particle.GetComponent<ParticleSystem>().Play();
             }
             else
             {
-                GameObject _particle = Instantiate(impactParticleBurstPink, transform.position, Quaternion.Euler(0, 0, 0)).gameObject;
+                GameObject _particle = Instantiate(impactParticleBurstPink, transform.position, Quaternion.identity).gameObject;
                 _particle.GetComponent<ParticleSystem>().Play();
             }
         }

@@ -11,7 +11,7 @@ public class BulletRainBowParticle : MonoBehaviour
     {
         if (col.gameObject.tag == "Enemy")
         {
-            GameObject _particle = Instantiate(impactParticleBurstRainBow, transform.position, Quaternion.Euler(0, 0, 0)).gameObject;
+            GameObject _particle = Instantiate(impactParticleBurstRainBow, transform.position, Quaternion.identity).gameObject;
             _particle.GetComponent<ParticleSystem>().Play();
         }
     }
