@@ -91,7 +91,7 @@ public class DestroyScript : MonoBehaviour
             {
                 // One roll in [0, 100) picks at most one bonus drop. Each band below is half a
                 // unit wide, about a 0.5% chance each and about 3% in total.
-                float temp = Random.Range(0f, 100f);
+                float randomNum = Random.Range(0f, 100f);
 
                 enemyHP = 0f;
                 // Show the bar at zero rather than a negative remainder.
@@ -112,27 +112,27 @@ public class DestroyScript : MonoBehaviour
                         Quaternion.identity);
 
                 // Bonus drops are nudged up to 0.4 sideways so they do not stack on the coins.
-                if (temp < 0.5f)
+                if (randomNum < 0.5f)
                 {
                     Instantiate(rainbowCoin,
                         spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0f, 0f),
                         Quaternion.identity);
                 }
-                else if (temp < 1f && temp > 0.5f)
+                else if (randomNum < 1f && randomNum > 0.5f)
                 {
 
                     Instantiate(HpPowerUP,
                         spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                         Quaternion.identity);
                 }
-                else if (temp < 1.5f && temp > 1f)
+                else if (randomNum < 1.5f && randomNum > 1f)
                 {
 
                     Instantiate(shieldPowerUp,
                         spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                         Quaternion.identity);
                 }
-                else if (temp < 2f && temp > 1.5f)
+                else if (randomNum < 2f && randomNum > 1.5f)
                 {
 
                     Instantiate(timeStopPowerUp,
@@ -140,14 +140,14 @@ public class DestroyScript : MonoBehaviour
                         Quaternion.identity);
 
                 }
-                else if (temp < 2.5f && temp > 2f)
+                else if (randomNum < 2.5f && randomNum > 2f)
                 {
 
                     Instantiate(coinMagnetpowerUp,
                         spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                         Quaternion.identity);
                 }
-                else if (temp < 3f && temp > 2.5f)
+                else if (randomNum < 3f && randomNum > 2.5f)
                 {
                     Instantiate(damagePowerUp,
                         spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
@@ -187,7 +187,7 @@ public class DestroyScript : MonoBehaviour
             // Same kill test as the player rainbow shot, scaled by the mini-ship factor.
             if (enemyHP - (((DataManager.instance.playerPinkDamage + DataManager.instance.playerBlueDamage) / 2f) * 0.4f)<= 0)
             {
-                float temp = Random.Range(0f, 100f);
+                float randomNum = Random.Range(0f, 100f);
                 enemyHP = 0f;
                 HPSlider.value = enemyHP;
                
@@ -201,27 +201,27 @@ public class DestroyScript : MonoBehaviour
                         Quaternion.identity);
 
                 // Same drop table as every other kill branch: half-unit bands, about 3% in total.
-                if (temp < 0.5f)
+                if (randomNum < 0.5f)
                 {
                     Instantiate(rainbowCoin,
                         spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0f, 0f),
                         Quaternion.identity);
                 }
-                else if (temp < 1f && temp > 0.5f)
+                else if (randomNum < 1f && randomNum > 0.5f)
                 {
 
                     Instantiate(HpPowerUP,
                         spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                         Quaternion.identity);
                 }
-                else if (temp < 1.5f && temp > 1f)
+                else if (randomNum < 1.5f && randomNum > 1f)
                 {
 
                     Instantiate(shieldPowerUp,
                         spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                         Quaternion.identity);
                 }
-                else if (temp < 2f && temp > 1.5f)
+                else if (randomNum < 2f && randomNum > 1.5f)
                 {
 
                     Instantiate(timeStopPowerUp,
@@ -229,14 +229,14 @@ public class DestroyScript : MonoBehaviour
                         Quaternion.identity);
 
                 }
-                else if (temp < 2.5f && temp > 2f)
+                else if (randomNum < 2.5f && randomNum > 2f)
                 {
 
                     Instantiate(coinMagnetpowerUp,
                         spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                         Quaternion.identity);
                 }
-                else if (temp < 3f && temp > 2.5f)
+                else if (randomNum < 3f && randomNum > 2.5f)
                 {
                     Instantiate(damagePowerUp,
                         spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
@@ -280,7 +280,7 @@ public class DestroyScript : MonoBehaviour
                 // Kill when the remaining health is at most one blue shot.
                 if (enemyHP - DataManager.instance.playerBlueDamage <= 0)
                 {
-                    float temp = Random.Range(0f, 100f);
+                    float randomNum = Random.Range(0f, 100f);
 
                     
                     enemyHP = 0f;
@@ -295,27 +295,27 @@ public class DestroyScript : MonoBehaviour
                         Instantiate(coin, spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
 
-                    if (temp < 0.5f)
+                    if (randomNum < 0.5f)
                     {
                         Instantiate(rainbowCoin,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0f, 0f),
                             Quaternion.identity);
                     }
-                    else if (temp < 1f && temp > 0.5f)
+                    else if (randomNum < 1f && randomNum > 0.5f)
                     {
 
                         Instantiate(HpPowerUP,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 1.5f && temp > 1f)
+                    else if (randomNum < 1.5f && randomNum > 1f)
                     {
 
                         Instantiate(shieldPowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 2f && temp > 1.5f)
+                    else if (randomNum < 2f && randomNum > 1.5f)
                     {
 
                         Instantiate(timeStopPowerUp,
@@ -323,14 +323,14 @@ public class DestroyScript : MonoBehaviour
                             Quaternion.identity);
 
                     }
-                    else if (temp < 2.5f && temp > 2f)
+                    else if (randomNum < 2.5f && randomNum > 2f)
                     {
 
                         Instantiate(coinMagnetpowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 3f && temp > 2.5f)
+                    else if (randomNum < 3f && randomNum > 2.5f)
                     {
                         Instantiate(damagePowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
@@ -366,7 +366,7 @@ public class DestroyScript : MonoBehaviour
             {
                 if (enemyHP - (DataManager.instance.playerBlueDamage * 0.4f) <= 0)
                 {
-                    float temp = Random.Range(0f, 100f);
+                    float randomNum = Random.Range(0f, 100f);
 
                     
                     enemyHP = 0f;
@@ -381,27 +381,27 @@ public class DestroyScript : MonoBehaviour
                         Instantiate(coin, spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
 
-                    if (temp < 0.5f)
+                    if (randomNum < 0.5f)
                     {
                         Instantiate(rainbowCoin,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0f, 0f),
                             Quaternion.identity);
                     }
-                    else if (temp < 1f && temp > 0.5f)
+                    else if (randomNum < 1f && randomNum > 0.5f)
                     {
 
                         Instantiate(HpPowerUP,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 1.5f && temp > 1f)
+                    else if (randomNum < 1.5f && randomNum > 1f)
                     {
 
                         Instantiate(shieldPowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 2f && temp > 1.5f)
+                    else if (randomNum < 2f && randomNum > 1.5f)
                     {
 
                         Instantiate(timeStopPowerUp,
@@ -409,14 +409,14 @@ public class DestroyScript : MonoBehaviour
                             Quaternion.identity);
 
                     }
-                    else if (temp < 2.5f && temp > 2f)
+                    else if (randomNum < 2.5f && randomNum > 2f)
                     {
 
                         Instantiate(coinMagnetpowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 3f && temp > 2.5f)
+                    else if (randomNum < 3f && randomNum > 2.5f)
                     {
                         Instantiate(damagePowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
@@ -454,7 +454,7 @@ public class DestroyScript : MonoBehaviour
                 // Kill when the remaining health is at most one pink shot.
                 if (enemyHP - DataManager.instance.playerPinkDamage <= 0)
                 {
-                    float temp = Random.Range(0f, 100f);
+                    float randomNum = Random.Range(0f, 100f);
 
                 
                     enemyHP = 0f;
@@ -469,27 +469,27 @@ public class DestroyScript : MonoBehaviour
                         Instantiate(coin, spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
 
-                    if (temp < 0.5f)
+                    if (randomNum < 0.5f)
                     {
                         Instantiate(rainbowCoin,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0f, 0f),
                             Quaternion.identity);
                     }
-                    else if (temp < 1f && temp > 0.5f)
+                    else if (randomNum < 1f && randomNum > 0.5f)
                     {
 
                         Instantiate(HpPowerUP,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 1.5f && temp > 1f)
+                    else if (randomNum < 1.5f && randomNum > 1f)
                     {
 
                         Instantiate(shieldPowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 2f && temp > 1.5f)
+                    else if (randomNum < 2f && randomNum > 1.5f)
                     {
 
                         Instantiate(timeStopPowerUp,
@@ -497,14 +497,14 @@ public class DestroyScript : MonoBehaviour
                             Quaternion.identity);
 
                     }
-                    else if (temp < 2.5f && temp > 2f)
+                    else if (randomNum < 2.5f && randomNum > 2f)
                     {
 
                         Instantiate(coinMagnetpowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 3f && temp > 2.5f)
+                    else if (randomNum < 3f && randomNum > 2.5f)
                     {
                         Instantiate(damagePowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
@@ -538,7 +538,7 @@ public class DestroyScript : MonoBehaviour
             {
                 if (enemyHP - (DataManager.instance.playerPinkDamage * 0.4f) <= 0)
                 {
-                    float temp = Random.Range(0f, 100f);
+                    float randomNum = Random.Range(0f, 100f);
 
                   
                     enemyHP = 0f;
@@ -553,27 +553,27 @@ public class DestroyScript : MonoBehaviour
                         Instantiate(coin, spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
 
-                    if (temp < 0.5f)
+                    if (randomNum < 0.5f)
                     {
                         Instantiate(rainbowCoin,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0f, 0f),
                             Quaternion.identity);
                     }
-                    else if (temp < 1f && temp > 0.5f)
+                    else if (randomNum < 1f && randomNum > 0.5f)
                     {
 
                         Instantiate(HpPowerUP,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 1.5f && temp > 1f)
+                    else if (randomNum < 1.5f && randomNum > 1f)
                     {
 
                         Instantiate(shieldPowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 2f && temp > 1.5f)
+                    else if (randomNum < 2f && randomNum > 1.5f)
                     {
 
                         Instantiate(timeStopPowerUp,
@@ -581,14 +581,14 @@ public class DestroyScript : MonoBehaviour
                             Quaternion.identity);
 
                     }
-                    else if (temp < 2.5f && temp > 2f)
+                    else if (randomNum < 2.5f && randomNum > 2f)
                     {
 
                         Instantiate(coinMagnetpowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
                             Quaternion.identity);
                     }
-                    else if (temp < 3f && temp > 2.5f)
+                    else if (randomNum < 3f && randomNum > 2.5f)
                     {
                         Instantiate(damagePowerUp,
                             spawntransform.position + new Vector3(Random.Range(-0.4f, 0.4f), 0, 0),
