@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Boss1MovementScript : MonoBehaviour
 {
-    private Rigidbody2D rg2b;
+    private Rigidbody2D rb2d;
     float timer;
     bool introMovement;
     public float speed;
@@ -12,7 +12,7 @@ public class Boss1MovementScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        rg2b = GetComponent<Rigidbody2D>();
+        rb2d = GetComponent<Rigidbody2D>();
         timer = 1.5f;
         introMovement = true;
     }
@@ -31,14 +31,14 @@ public class Boss1MovementScript : MonoBehaviour
             {
                 // Intro descends for 1.5 seconds at speed plus the shared scroll speed, with
                 // camera shake on.
-                rg2b.velocity = (Vector3.down) * speed + new Vector3(0, -1 * DataManager.instance.universalSpeed, 0);
+                rb2d.velocity = (Vector3.down) * speed + new Vector3(0, -1 * DataManager.instance.universalSpeed, 0);
                 DataManager.instance.cameraShake = true;
             }
             else if (timer <= 0 && introMovement == true)
             {
                 // Intro ends: speed is reset to 0.25 for the side sweep and the first sweep lasts
                 // 1.1 seconds, half the later 2.2, so it starts from the centre.
-                rg2b.velocity = (Vector3.down) * 0;
+                rb2d.velocity = (Vector3.down) * 0;
                 introMovement = false;
                 timer = 1.1f;
                 speed = 0.25f;
@@ -54,11 +54,11 @@ public class Boss1MovementScript : MonoBehaviour
             {
                 // Horizontal speed is universalSpeed * (speed + 1), e.g. 1.25 times universalSpeed
                 // at speed 0.25.
-                rg2b.velocity = (Vector3.left) * speed * DataManager.instance.universalSpeed + new Vector3(-DataManager.instance.universalSpeed, 0, 0);
+                rb2d.velocity = (Vector3.left) * speed * DataManager.instance.universalSpeed + new Vector3(-DataManager.instance.universalSpeed, 0, 0);
             }
             else if (timer > 0 && introMovement == false && directionLeft == false)
             {
-                rg2b.velocity = (Vector3.right) * speed * DataManager.instance.universalSpeed + new Vector3(DataManager.instance.universalSpeed, 0, 0);
+                rb2d.velocity = (Vector3.right) * speed * DataManager.instance.universalSpeed + new Vector3(DataManager.instance.universalSpeed, 0, 0);
             }
             else if (timer <= 0 && introMovement == false)
             {

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Boss2BulletMovement : MonoBehaviour {
     float timer = 1f;
-    Vector2 directionTransfrom;
+    Vector2 direction;
     GameObject player;
     Rigidbody2D rb;
 
@@ -21,7 +21,7 @@ public class Boss2BulletMovement : MonoBehaviour {
         if(player != null) {
             if(timer >= 0f) {
                 timer -= Time.deltaTime;
-                directionTransfrom = new Vector2(
+                direction = new Vector2(
                     (player.transform.position.x - transform.position.x),
                     (player.transform.position.y - transform.position.y)
                 );
@@ -29,16 +29,16 @@ public class Boss2BulletMovement : MonoBehaviour {
                 // Short aim vectors are scaled up so near shots are not slow: at distance 2 the
                 // final speed is 2 * 3.5 * 1.5 = 10.5, at 5 it is 5 * 2 * 1.5 = 15, and beyond 6
                 // it is distance * 1.5.
-                if(directionTransfrom.magnitude <= 3) {
-                    directionTransfrom *= 3.5f;
-                } else if(directionTransfrom.magnitude <= 6 &&
-                    directionTransfrom.magnitude > 3) {
-                    directionTransfrom *= 2;
+                if(direction.magnitude <= 3) {
+                    direction *= 3.5f;
+                } else if(direction.magnitude <= 6 &&
+                    direction.magnitude > 3) {
+                    direction *= 2;
                 }
             } else {
                 // Velocity is set only once the player is found; without a player the bullet keeps
                 // whatever velocity its Rigidbody2D already has.
-                rb.velocity = directionTransfrom * 1.5f;
+                rb.velocity = direction * 1.5f;
             }
         }
     }

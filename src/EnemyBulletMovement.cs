@@ -3,15 +3,15 @@ using UnityEngine;
 /// Moves an enemy bullet straight down at its own speed times the global speed factor.
 /// </summary>
 public class EnemyBulletMovement : MonoBehaviour {
- private Rigidbody2D rg2b;
+ private Rigidbody2D rb2d;
  public float speed;
  void Start()
  {
-  rg2b = GetComponent<Rigidbody2D>();
+  rb2d = GetComponent<Rigidbody2D>();
  }
  void Update()
  {
   // Velocity is reset every frame, so changes to universalSpeed take effect at once.
-  rg2b.velocity = Vector3.down * speed*DataManager.instance.universalSpeed;
+  rb2d.velocity = Vector3.down * speed*DataManager.instance.universalSpeed;
  }
 }

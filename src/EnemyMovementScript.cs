@@ -4,16 +4,16 @@ using UnityEngine;
 /// </summary>
 public class EnemyMovementScript : MonoBehaviour
 {
- private Rigidbody2D rg2b;
+ private Rigidbody2D rb2d;
  public float speed;
  void Start()
  {
-  rg2b = GetComponent<Rigidbody2D>();
+  rb2d = GetComponent<Rigidbody2D>();
  }
  void Update()
  {
   // Uses DataManager.enemySpeed, not this component's speed field, scaled by universalSpeed every
   // frame.
-  rg2b.velocity = Vector3.down * DataManager.instance.enemySpeed*DataManager.instance.universalSpeed;
+  rb2d.velocity = Vector3.down * DataManager.instance.enemySpeed*DataManager.instance.universalSpeed;
  }
 }

@@ -13,7 +13,7 @@ public class GameRanking : MonoBehaviour
     private int startCoins;
     private int extraCoins;
     private float rank;
-    private float multipler;
+    private float multiplier;
     private int highScore;
     private bool once = true;
 
@@ -70,31 +70,31 @@ public class GameRanking : MonoBehaviour
             if (rank > 90f)
             {
                 rankingText.text = "S";
-                multipler = 1f;
+                multiplier = 1f;
             } else if (rank > 80 && rank <= 90f)
             {
                 rankingText.text = "A";
-                multipler = 0.7f;
+                multiplier = 0.7f;
             }
             else if (rank > 70f && rank <= 80f)
             {
                 rankingText.text = "B";
-                multipler = 0.4f;
+                multiplier = 0.4f;
             }
             else if (rank > 60f && rank <= 70f)
             {
                 rankingText.text = "C";
-                multipler = 0.1f;
+                multiplier = 0.1f;
             }
             else if (rank <= 60f)
             {
                 rankingText.text = "F";
-                multipler = 0f;
+                multiplier = 0f;
             }
             // The bonus applies only to coins earned this run: 50 earned × 0.7 = 35 extra,
             // truncated toward zero.
-            extraCoins = (int)((DataManager.instance.coins - startCoins) * multipler);
-            coinsMultiplierText.text = "Coin Multipler:" + multipler + "x \n \nExtra coins: " + extraCoins + "c";
+            extraCoins = (int)((DataManager.instance.coins - startCoins) * multiplier);
+            coinsMultiplierText.text = "Coin Multipler:" + multiplier + "x \n \nExtra coins: " + extraCoins + "c";
             DataManager.instance.coins = DataManager.instance.coins + extraCoins;
             PlayerPrefs.SetInt("Coins", DataManager.instance.coins);
             PlayerPrefs.Save();

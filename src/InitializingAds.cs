@@ -4,13 +4,13 @@ using UnityEngine.Advertisements;
 
 public class InitializingAds : MonoBehaviour
 {
-    private string andriodgGameId = "YOUR_GAME_ID";
+    private string androidGameId = "YOUR_GAME_ID";
     void Start()
     {
         // Initialization is skipped entirely on platforms without ad support.
         if(Advertisement.isSupported)
         {
-            Advertisement.Initialize(andriodgGameId, false);
+            Advertisement.Initialize(androidGameId, false);
         }
     }
 }

@@ -24,7 +24,7 @@ public class PowerUpTimer : MonoBehaviour
 
     private int rainbowTimerTemp;
     private int shieldTimerTemp;
-    private int magnetTimertemp;
+    private int magnetTimerTemp;
     private int clockTimerTemp;
 
     // Start is called before the first frame update
@@ -89,8 +89,8 @@ public class PowerUpTimer : MonoBehaviour
                 magnetImage.SetActive(true);
                 magnetText.SetActive(true);
             }
-            magnetTimertemp = (int)coinMagnetTimer;
-            magnetText.GetComponent<Text>().text = ((int)(coinMagnetTimer % 60)).ToString() + ":" + (int)((coinMagnetTimer - magnetTimertemp) * 100);
+            magnetTimerTemp = (int)coinMagnetTimer;
+            magnetText.GetComponent<Text>().text = ((int)(coinMagnetTimer % 60)).ToString() + ":" + (int)((coinMagnetTimer - magnetTimerTemp) * 100);
             coinMagnetTimer -= Time.deltaTime;
         }
         else if (coinMagnetTimer <= 0 && DataManager.instance.coinMagnet == true)

@@ -14,13 +14,13 @@ public class RwardedAD : MonoBehaviour
         {
             if (Advertisement.IsReady("rewardedVideo"))
             {
-                var options = new ShowOptions { resultCallback = HandelShowResult };
+                var options = new ShowOptions { resultCallback = HandleShowResult };
                 Advertisement.Show("rewardedVideo", options);
                
             }
         }
     }
-    public void HandelShowResult(ShowResult result)
+    public void HandleShowResult(ShowResult result)
     {
         switch(result)
         {

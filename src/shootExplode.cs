@@ -7,20 +7,20 @@ using UnityEngine;
 public class shootExplode : MonoBehaviour {
     public GameObject circleBullet;
 
-    private Transform playerTransfrom;
+    private Transform playerTransform;
     // Start is called before the first frame update
     void Start() {
         // If no object tagged Player exists at start, the shot never bursts.
         GameObject playerObject = GameObject.FindGameObjectWithTag("Player");
         if(playerObject != null) {
-            playerTransfrom = playerObject.transform;
+            playerTransform = playerObject.transform;
         }
     }
 
     // Update is called once per frame
     void Update() {
-        if(playerTransfrom != null) {
-            if(transform.position.y <= playerTransfrom.position.y) {
+        if(playerTransform != null) {
+            if(transform.position.y <= playerTransform.position.y) {
                 Instantiate(circleBullet, transform.position, Quaternion.identity);
                 Destroy(transform.gameObject);
             }
