@@ -17,7 +17,6 @@ public class Boss1ShootingScript : MonoBehaviour
     public GameObject leftGunBack;
 
     float shootingInterval = 3.5f;
-    float timeoutShooting = 2f;
     int numberOfGunsActive = 4;
     bool rightGunActive = true;
     bool leftGunActive = true;

@@ -9,7 +9,6 @@ public class Boss2Movement : MonoBehaviour
     float speed = 100f;
     Rigidbody2D bossRb;
     float rotationSpeed;
-    float velocitySpeed;
     float rotationTimer;
     float velocitytimer;
     int movePat;

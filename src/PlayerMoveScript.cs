@@ -10,8 +10,6 @@ public class PlayerMoveScript : MonoBehaviour
 
     private float clickTimeout = 0F;
 
-    private Transform pos;
-
     public Sprite sprite1;
     public Sprite sprite2;
     public Sprite sprite3;

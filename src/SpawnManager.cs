@@ -18,7 +18,6 @@ public class SpawnManager : MonoBehaviour
     public GameObject boss2;
     public GameObject boss2Pink;
     public GameObject chest;
-    private GameObject enemy;
     private GameObject boss;
     private bool BossTimePause;
     private float enemyNumber;
