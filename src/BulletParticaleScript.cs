@@ -18,13 +18,11 @@ public class BulletParticaleScript : MonoBehaviour
             {
                 // Instantiate returns the ParticleSystem copy; Play starts it in case it does not
                 // play on awake.
-                GameObject _particle = Instantiate(impactParticleBurstBlue, transform.position, Quaternion.identity).gameObject;
-                _particle.GetComponent<ParticleSystem>().Play();
+                Instantiate(impactParticleBurstBlue, transform.position, Quaternion.identity).Play();
             }
             else
             {
-                GameObject _particle = Instantiate(impactParticleBurstPink, transform.position, Quaternion.identity).gameObject;
-                _particle.GetComponent<ParticleSystem>().Play();
+                Instantiate(impactParticleBurstPink, transform.position, Quaternion.identity).Play();
             }
         }
     }

@@ -11,8 +11,7 @@ public class BulletRainBowParticle : MonoBehaviour
     {
         if (col.gameObject.tag == "Enemy")
         {
-            GameObject _particle = Instantiate(impactParticleBurstRainBow, transform.position, Quaternion.identity).gameObject;
-            _particle.GetComponent<ParticleSystem>().Play();
+            Instantiate(impactParticleBurstRainBow, transform.position, Quaternion.identity).Play();
         }
     }
 }

@@ -31,7 +31,8 @@ public class PlayerMoveScript : MonoBehaviour
             Touch touch = Input.GetTouch(0);
             Vector2 worldPosition = Camera.main.ScreenToWorldPoint(touch.position);
             touch.position = worldPosition;
-            // Lifts the ship 0.3 units above the finger so it stays visible; z is forced to 1.
+            // Lifts the ship 0.3 units above the finger so it stays visible; the 1 on z is lost, as
+            // Touch.position holds only x and y.
             touch.position = new Vector3(touch.position.x, touch.position.y, 0) + new Vector3(0, 0.3F, 1F);
             rb2d.transform.position = touch.position;
             if (DataManager.instance.blackOrWhiteMode)
